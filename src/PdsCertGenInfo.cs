@@ -1,4 +1,5 @@
 using System;
+using Module1 = PdfDigSigSub.Module;
 
 namespace PdsDotNetCtl {
 	/// <summary>

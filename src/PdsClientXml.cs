@@ -1,4 +1,5 @@
 using System;
+using Module1 = PdfDigSigSub.Module;
 
 namespace PdsDotNetCtl {
 	unsafe public class PdsClientXml : IDisposable {
@@ -38,7 +39,7 @@ namespace PdsDotNetCtl {
 		unsafe protected virtual void Dispose(bool disposing) {
 			if (disposing) {
 				PdfDigSigSub.PdsClientXmlXFNN* pPdsClientXml = m_pPdsClientXml;
-				if(pPdsClientXml != null) { pPdsClientXml->PdsClientXmlXFNN_Destroy(); Module1.delete(pPdsClientXml); }
+				if(pPdsClientXml != null) { ((PdfDigSigSub.PdsClientXml*)pPdsClientXml)->PdsClientXml_Destroy(); Module1.delete(pPdsClientXml); }
 				m_pPdsClientXml = (PdfDigSigSub.PdsClientXmlXFNN*)0;
 			}
 			else {

@@ -975,7 +975,7 @@ namespace PdsDotNetCtl {
 
 		/// <summary>
 		/// The returned wrapper owns a fresh allocation and never stores the entry pointer, so
-		/// disposing it leaves the entry in place. Only the Cert part of the entry is read, and
+		/// disposing it leaves the entry in place. The whole entry is read, Cert, UapUse and Uap, and
 		/// changes reach the output info only through setCerts.
 		/// </summary>
 		public PdsEncryptionCert getCerts(int idx) {
@@ -983,6 +983,7 @@ namespace PdsDotNetCtl {
 			PdfDigSigSub.PdsEncryptionCert* native;
 			encCert = new PdsEncryptionCert();
 			native = PdfDigSigSub.Module.getCerts(m_pPdsOutputInfo, idx);
+			PdfDigSigSub.Module.PdsEncryptionCertop_Assign(encCert.getPtrPdsEncryptionCert(), native);
 			encCert.Cert.setPtrPdsCertDefine((PdfDigSigSub.PdsCertDefine*) native);
 			return encCert;
 		}

@@ -1,4 +1,5 @@
 using System;
+using Module1 = PdfDigSigSub.Module;
 
 namespace PdsDotNetCtl {
 	/// <summary>
@@ -66,7 +67,7 @@ namespace PdsDotNetCtl {
 		/// </summary>
 		unsafe public PdsErrCode certGenerate(PdsCertGenInfo genInfo) {
 			PdfDigSigSub.PdsCertGenInfo* genInfotemp = genInfo.getPtrPdsCertGenInfo();
-			return ((PdsErrCode)(m_pPsdModule->PdsModule_CertGenerate(genInfotemp)));
+			return ((PdsErrCode)((PdfDigSigSub.PdsModule*)m_pPsdModule)->PdsModule_CertGenerate(genInfotemp));
 		}
 		/// <summary>
 		/// Freeing then zeroing the field keeps a second Dispose from releasing the engine object
@@ -75,7 +76,7 @@ namespace PdsDotNetCtl {
 		unsafe protected virtual void Dispose(bool disposing) {
 			if (disposing) {
 				PdfDigSigSub.PdsModuleXFNN* pPsdModule = m_pPsdModule;
-				if(pPsdModule != null) { pPsdModule->PdsModuleXFNN_Destroy(); Module1.delete(pPsdModule); }
+				if(pPsdModule != null) { ((PdfDigSigSub.PdsModule*)pPsdModule)->PdsModule_Destroy(); Module1.delete(pPsdModule); }
 				m_pPsdModule = (PdfDigSigSub.PdsModuleXFNN*)0;
 			}
 			else {
