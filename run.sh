@@ -12,10 +12,11 @@ case "$(dpkg --print-architecture)" in
 esac
 mono32=${MONO32_DIR:-$HOME/.cache/pdsdotnetctl-mono-$arch}
 
-if ! dpkg -s mono-devel "libc6:$arch" "zlib1g:$arch" "libgssapi-krb5-2:$arch" >/dev/null 2>&1; then
+packages=(mono-devel "libc6:$arch" "zlib1g:$arch" "libgssapi-krb5-2:$arch")
+if [ "$(dpkg-query -W -f='${db:Status-Status}\n' "${packages[@]}" 2>/dev/null | sort -u)" != installed ]; then
 	dpkg --add-architecture "$arch"
 	apt-get update
-	apt-get install -y --no-install-recommends mono-devel "libc6:$arch" "zlib1g:$arch" "libgssapi-krb5-2:$arch"
+	apt-get install -y --no-install-recommends "${packages[@]}"
 fi
 if [ ! -f "$mono32/config" ]; then
 	debs=$(mktemp -d)
