@@ -99,7 +99,10 @@ namespace PdfDigSigSub {
 		}
 	}
 
-	/// <summary>48 bytes: seven UTF-16 strings 0 to 28, KeyType, SerialNumber, LimitDays, FriendlyName at 40, Options.</summary>
+	/// <summary>
+	/// 48 bytes: seven UTF-16 strings 0 to 28, KeyType, SerialNumber, LimitDays, FriendlyName at
+	/// 40, Options.
+	/// </summary>
 	public unsafe struct PdsCertGenInfo {
 		public char* CommonName, OrganizationUnit, Organization, Locality, StateOrProvince, CountryName, Mail;
 		public uint KeyType, SerialNumber, LimitDays;
@@ -121,7 +124,10 @@ namespace PdfDigSigSub {
 		}
 	}
 
-	/// <summary>48 bytes: eight UTF-16 strings 0 to 32, mdpType 32, the hasTs byte at 36, tsType 40, tsTime 44.</summary>
+	/// <summary>
+	/// 48 bytes: eight UTF-16 strings 0 to 32, mdpType 32, the hasTs byte at 36, tsType 40, tsTime
+	/// 44.
+	/// </summary>
 	public unsafe struct PdsSigDict {
 		public char* filter, subFilter, signerName, time, reason, location, contactInfo, hashType;
 		public int mdpType;
