@@ -31,9 +31,9 @@ mono() { MONO_CONFIG="$mono32/config" "$mono32/usr/bin/mono-sgen" "$@"; }
 case "${1:-}" in
 	test)
 		dotnet build tests/PdsDotNetCtl.Tests -nologo -v q
-		packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
+		nuget=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
 		out=tests/PdsDotNetCtl.Tests/bin/Debug/net48
-		mono "$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.x86.exe" "$out/PdsDotNetCtl.Tests.dll" -xml "$out/results.xml"
+		mono "$nuget/xunit.runner.console/2.9.3/tools/net472/xunit.console.x86.exe" "$out/PdsDotNetCtl.Tests.dll" -xml "$out/results.xml"
 		# The plain closing line: N passed, N failed.
 		sed -n 's/.*<assembly [^>]*total="\([0-9]*\)" passed="\([0-9]*\)" failed="\([0-9]*\)".*/\2 passed, \3 failed/p' "$out/results.xml"
 		;;
