@@ -109,11 +109,25 @@ namespace PdfDigSigSub {
 			return PDS_ERR_NONE;
 		}
 
+		/// <summary>
+		/// Whether the private exponent is shorter in bytes than the modulus, or a prime or CRT
+		/// number shorter than half of it.
+		/// </summary>
+		static bool HasShortNumber(RsaPrivateCrtKeyParameters key) {
+			int size = (key.Modulus.BitLength + 7) / 8;
+			return (key.Exponent.BitLength + 7) / 8 < size
+				|| new[] { key.P, key.Q, key.DP, key.DQ, key.QInv }.Any(n => (n.BitLength + 7) / 8 < (size + 1) / 2);
+		}
+
 		static X509Certificate2 Generate(PdsCertGenInfo* info) {
 			SecureRandom random = new SecureRandom();
 			RsaKeyPairGenerator keys = new RsaKeyPairGenerator();
 			keys.Init(new KeyGenerationParameters(random, (int)info->KeyType));
-			AsymmetricCipherKeyPair pair = keys.GenerateKeyPair();
+			// Mono's (btls) certificates drop a private key one of whose numbers starts with a zero
+			// byte in its slot, so such a key pair is drawn again.
+			AsymmetricCipherKeyPair pair;
+			do pair = keys.GenerateKeyPair();
+			while(HasShortNumber((RsaPrivateCrtKeyParameters)pair.Private));
 
 			// CN is always there, as a name without parts is refused; the other parts only when set.
 			List<DerObjectIdentifier> oids = new List<DerObjectIdentifier>();
