@@ -564,6 +564,7 @@ namespace PdsDotNetCtl {
 					PdfDigSigSub.Module.delete(native);
 				}
 				m_pPdsEncryptionCert = null;
+				Cert.Dispose();
 			}
 			else
 				this.Dtor_PdsEncryptionCert_0();
@@ -728,6 +729,7 @@ namespace PdsDotNetCtl {
 					PdfDigSigSub.Module.delete(native);
 				}
 				m_pPdsSignInfo = null;
+				Field.Dispose();
 			}
 			else
 				this.Dtor_PdsSignInfo_0();
@@ -843,6 +845,7 @@ namespace PdsDotNetCtl {
 					PdfDigSigSub.Module.delete(native);
 				}
 				m_pPdsCertInfo = null;
+				Cert.Dispose();
 			}
 			else
 				this.Dtor_PdsCertInfo_0();

@@ -31,6 +31,9 @@ namespace PdsDotNetCtl.Tests {
 				Assert.Equal(3, *(int*)(block + 16));
 				Assert.Equal(new float[] { 1, 2, 3, 4 }, new[] { *(float*)(block + 20), *(float*)(block + 24), *(float*)(block + 28), *(float*)(block + 32) });
 				Assert.Equal((int)PdsTimestampType.PDS_TIMESTAMP_AMANO, *(int*)(block + 56));
+				sign.Dispose();
+				// Disposing the sign info releases the block of the Field it owns.
+				Assert.Throws<NullReferenceException>(() => sign.Field.Page);
 			}
 		}
 
@@ -48,6 +51,8 @@ namespace PdsDotNetCtl.Tests {
 				byte* block = (byte*)cert.getPtrPdsCertInfo();
 				Assert.Equal("seal.p12", new string(*(sbyte**)(block + 8)));
 				Assert.Equal((int)PdsGraphicType.PDS_GRAPHIC_IMPORTPDF, *(int*)(block + 20));
+				cert.Dispose();
+				Assert.True(cert.Cert.getPtrPdsCertDefine() == null);
 			}
 		}
 
@@ -79,6 +84,8 @@ namespace PdsDotNetCtl.Tests {
 				using(PdsEncryptionCert second = output.getCerts(1)) {
 					Assert.Equal(new object[] { false, PdsUserAccessPermissions.PDS_UAP_PRINTING, "finger0" }, new object[] { first.UapUse, first.Uap, first.Cert.FingerPrint });
 					Assert.Equal(new object[] { true, PdsUserAccessPermissions.PDS_UAP_COPYING, "finger1" }, new object[] { second.UapUse, second.Uap, second.Cert.FingerPrint });
+					first.Dispose();
+					Assert.True(first.Cert.getPtrPdsCertDefine() == null);
 				}
 				output.freeCerts();
 				Assert.Equal(0, output.getCertsNum());
