@@ -171,7 +171,7 @@ namespace PdsDotNetCtl.Tests {
 			PdsEncryptionCert encCertCopy = new PdsEncryptionCert(encCert);
 			PdsCertDefine certCopy = new PdsCertDefine(encCert.Cert);
 			genInfo.KeyType = 1024;
-			names.Dispose(); altNames.Dispose(); dict.Dispose(); genInfo.Dispose(); encCert.Cert.Dispose(); encCert.Dispose();
+			names.Dispose(); altNames.Dispose(); dict.Dispose(); genInfo.Dispose(); encCert.Dispose();
 
 			Assert.Equal(new[] { "", "0A1B", "option" }, new[] { namesCopy.FingerPrint, namesCopy.Serial, namesCopy.Option });
 			Assert.Equal(new[] { "me@example.org", "" }, new[] { altNamesCopy.SubjectRFC822, altNamesCopy.IssuerRFC822 });
