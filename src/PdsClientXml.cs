@@ -3,16 +3,16 @@ using Module1 = PdfDigSigSub.Module;
 
 namespace PdsDotNetCtl {
 	unsafe public class PdsClientXml : IDisposable {
-		unsafe private protected PdfDigSigSub.PdsClientXmlXFNN* m_pPdsClientXml = null;
+		unsafe private protected PdfDigSigSub.PdsClientXml* m_pPdsClientXml = null;
 
 		public unsafe PdsClientXml() {
-			m_pPdsClientXml = (PdfDigSigSub.PdsClientXmlXFNN*)0;
+			m_pPdsClientXml = (PdfDigSigSub.PdsClientXml*)0;
 			// 8 bytes are allocated and Create runs in place on that memory. Its return value is
 			// not used.
-			PdfDigSigSub.PdsClientXmlXFNN* pPdsClientXml = (PdfDigSigSub.PdsClientXmlXFNN*)Module1.@new(8u);
-			if(pPdsClientXml == null) { m_pPdsClientXml = (PdfDigSigSub.PdsClientXmlXFNN*)0; }
+			PdfDigSigSub.PdsClientXml* pPdsClientXml = (PdfDigSigSub.PdsClientXml*)Module1.@new(8u);
+			if(pPdsClientXml == null) { m_pPdsClientXml = (PdfDigSigSub.PdsClientXml*)0; }
 			else {
-				try { ((PdfDigSigSub.PdsClientXml*)pPdsClientXml)->PdsClientXml_Create(); }
+				try { pPdsClientXml->PdsClientXml_Create(); }
 				catch { Module1.delete(pPdsClientXml); throw; }
 				// The field is assigned only after Create returns, so a throwing Create leaves it
 				// null and the raw memory already deleted.
@@ -23,14 +23,14 @@ namespace PdsDotNetCtl {
 		~PdsClientXml() { Dispose(false); }
 
 		unsafe private void DestroyNative() {
-			PdfDigSigSub.PdsClientXmlXFNN* pPdsClientXml = m_pPdsClientXml;
-			if(pPdsClientXml != null) { ((PdfDigSigSub.PdsClientXml*)pPdsClientXml)->PdsClientXml_Destroy(); Module1.delete(pPdsClientXml); }
-			m_pPdsClientXml = (PdfDigSigSub.PdsClientXmlXFNN*)0;
+			PdfDigSigSub.PdsClientXml* pPdsClientXml = m_pPdsClientXml;
+			if(pPdsClientXml != null) { pPdsClientXml->PdsClientXml_Destroy(); Module1.delete(pPdsClientXml); }
+			m_pPdsClientXml = (PdfDigSigSub.PdsClientXml*)0;
 		}
 		unsafe private void FinalizeNative() {
-			PdfDigSigSub.PdsClientXmlXFNN* pPdsClientXml = m_pPdsClientXml;
-			if(pPdsClientXml != null) { ((PdfDigSigSub.PdsClientXml*)pPdsClientXml)->PdsClientXml_Destroy(); Module1.delete(pPdsClientXml); }
-			m_pPdsClientXml = (PdfDigSigSub.PdsClientXmlXFNN*)0;
+			PdfDigSigSub.PdsClientXml* pPdsClientXml = m_pPdsClientXml;
+			if(pPdsClientXml != null) { pPdsClientXml->PdsClientXml_Destroy(); Module1.delete(pPdsClientXml); }
+			m_pPdsClientXml = (PdfDigSigSub.PdsClientXml*)0;
 		}
 		/// <summary>
 		/// Both branches release the native object and zero the field, so repeated disposal does
@@ -38,9 +38,9 @@ namespace PdsDotNetCtl {
 		/// </summary>
 		unsafe protected virtual void Dispose(bool disposing) {
 			if (disposing) {
-				PdfDigSigSub.PdsClientXmlXFNN* pPdsClientXml = m_pPdsClientXml;
-				if(pPdsClientXml != null) { ((PdfDigSigSub.PdsClientXml*)pPdsClientXml)->PdsClientXml_Destroy(); Module1.delete(pPdsClientXml); }
-				m_pPdsClientXml = (PdfDigSigSub.PdsClientXmlXFNN*)0;
+				PdfDigSigSub.PdsClientXml* pPdsClientXml = m_pPdsClientXml;
+				if(pPdsClientXml != null) { pPdsClientXml->PdsClientXml_Destroy(); Module1.delete(pPdsClientXml); }
+				m_pPdsClientXml = (PdfDigSigSub.PdsClientXml*)0;
 			}
 			else {
 				FinalizeNative();

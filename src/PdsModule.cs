@@ -7,15 +7,15 @@ namespace PdsDotNetCtl {
 	/// certificates.
 	/// </summary>
 	unsafe public class PdsModule : IDisposable {
-		unsafe private protected PdfDigSigSub.PdsModuleXFNN* m_pPsdModule = null;
+		unsafe private protected PdfDigSigSub.PdsModule* m_pPsdModule = null;
 
 		public unsafe PdsModule() {
-			m_pPsdModule = (PdfDigSigSub.PdsModuleXFNN*)0;
+			m_pPsdModule = (PdfDigSigSub.PdsModule*)0;
 			// 4 bytes are allocated and Create is run in place on them.
-			PdfDigSigSub.PdsModuleXFNN* pPsdModule = (PdfDigSigSub.PdsModuleXFNN*)Module1.@new(4u);
-			if(pPsdModule == null) { m_pPsdModule = (PdfDigSigSub.PdsModuleXFNN*)0; }
+			PdfDigSigSub.PdsModule* pPsdModule = (PdfDigSigSub.PdsModule*)Module1.@new(4u);
+			if(pPsdModule == null) { m_pPsdModule = (PdfDigSigSub.PdsModule*)0; }
 			else {
-				try { ((PdfDigSigSub.PdsModule*)pPsdModule)->PdsModule_Create(); }
+				try { pPsdModule->PdsModule_Create(); }
 				catch { Module1.delete(pPsdModule); throw; }
 				// Stored only after Create succeeds. On failure the memory has been deleted and
 				// the field stays null.
@@ -26,16 +26,16 @@ namespace PdsDotNetCtl {
 		~PdsModule() { Dispose(false); }
 
 		unsafe private void DestroyNative() {
-			PdfDigSigSub.PdsModuleXFNN* pPsdModule = m_pPsdModule;
-			if(pPsdModule != null) { ((PdfDigSigSub.PdsModule*)pPsdModule)->PdsModule_Destroy(); Module1.delete(pPsdModule); }
-			m_pPsdModule = (PdfDigSigSub.PdsModuleXFNN*)0;
+			PdfDigSigSub.PdsModule* pPsdModule = m_pPsdModule;
+			if(pPsdModule != null) { pPsdModule->PdsModule_Destroy(); Module1.delete(pPsdModule); }
+			m_pPsdModule = (PdfDigSigSub.PdsModule*)0;
 		}
 		unsafe private void FinalizeNative() {
-			PdfDigSigSub.PdsModuleXFNN* pPsdModule = m_pPsdModule;
-			if(pPsdModule != null) { ((PdfDigSigSub.PdsModule*)pPsdModule)->PdsModule_Destroy(); Module1.delete(pPsdModule); }
-			m_pPsdModule = (PdfDigSigSub.PdsModuleXFNN*)0;
+			PdfDigSigSub.PdsModule* pPsdModule = m_pPsdModule;
+			if(pPsdModule != null) { pPsdModule->PdsModule_Destroy(); Module1.delete(pPsdModule); }
+			m_pPsdModule = (PdfDigSigSub.PdsModule*)0;
 		}
-		unsafe public PdsErrCode load() { return ((PdsErrCode)((PdfDigSigSub.PdsModule*)m_pPsdModule)->PdsModule_Load()); }
+		unsafe public PdsErrCode load() { return ((PdsErrCode)m_pPsdModule->PdsModule_Load()); }
 		
 		/// <summary>
 		/// The caller's PdsNamesSet is filled in place through its native pointer. The set stays
@@ -43,23 +43,23 @@ namespace PdsDotNetCtl {
 		/// </summary>
 		unsafe public PdsErrCode getSignNames(PdsNamesSet signNames) {
 			PdfDigSigSub.PdsNamesSet* signNamestemp = signNames.getPtrPdsNamesSet();
-			return ((PdsErrCode)((PdfDigSigSub.PdsModule*)m_pPsdModule)->PdsModule_GetSignNames(signNamestemp));
+			return ((PdsErrCode)m_pPsdModule->PdsModule_GetSignNames(signNamestemp));
 		}
 		
 		unsafe public PdsErrCode getCertNames(PdsNamesSet certNames) {
 			PdfDigSigSub.PdsNamesSet* certNamestemp = certNames.getPtrPdsNamesSet();
-			return ((PdsErrCode)((PdfDigSigSub.PdsModule*)m_pPsdModule)->PdsModule_GetCertNames(certNamestemp));
+			return ((PdsErrCode)m_pPsdModule->PdsModule_GetCertNames(certNamestemp));
 		}
 		
 		unsafe public PdsErrCode getOutputNames(PdsNamesSet outputNames) {
 			PdfDigSigSub.PdsNamesSet* outputNamestemp = outputNames.getPtrPdsNamesSet();
-			return ((PdsErrCode)((PdfDigSigSub.PdsModule*)m_pPsdModule)->PdsModule_GetOutputNames(outputNamestemp));
+			return ((PdsErrCode)m_pPsdModule->PdsModule_GetOutputNames(outputNamestemp));
 		}
 		
 		/// <summary>
 		/// The engine's raw return value is cast to PdsCertFlag without range checking.
 		/// </summary>
-		unsafe public PdsCertFlag getDefaultCertFlag(Boolean verify) { return ((PdsCertFlag)((PdfDigSigSub.PdsModule*)m_pPsdModule)->PdsModule_GetDefaultCertFlag(verify)); }
+		unsafe public PdsCertFlag getDefaultCertFlag(Boolean verify) { return ((PdsCertFlag)m_pPsdModule->PdsModule_GetDefaultCertFlag(verify)); }
 		
 		/// <summary>
 		/// Passes genInfo's own native block, so values set through its property setters are used
@@ -67,7 +67,7 @@ namespace PdsDotNetCtl {
 		/// </summary>
 		unsafe public PdsErrCode certGenerate(PdsCertGenInfo genInfo) {
 			PdfDigSigSub.PdsCertGenInfo* genInfotemp = genInfo.getPtrPdsCertGenInfo();
-			return ((PdsErrCode)((PdfDigSigSub.PdsModule*)m_pPsdModule)->PdsModule_CertGenerate(genInfotemp));
+			return ((PdsErrCode)m_pPsdModule->PdsModule_CertGenerate(genInfotemp));
 		}
 		/// <summary>
 		/// Freeing then zeroing the field keeps a second Dispose from releasing the engine object
@@ -75,9 +75,9 @@ namespace PdsDotNetCtl {
 		/// </summary>
 		unsafe protected virtual void Dispose(bool disposing) {
 			if (disposing) {
-				PdfDigSigSub.PdsModuleXFNN* pPsdModule = m_pPsdModule;
-				if(pPsdModule != null) { ((PdfDigSigSub.PdsModule*)pPsdModule)->PdsModule_Destroy(); Module1.delete(pPsdModule); }
-				m_pPsdModule = (PdfDigSigSub.PdsModuleXFNN*)0;
+				PdfDigSigSub.PdsModule* pPsdModule = m_pPsdModule;
+				if(pPsdModule != null) { pPsdModule->PdsModule_Destroy(); Module1.delete(pPsdModule); }
+				m_pPsdModule = (PdfDigSigSub.PdsModule*)0;
 			}
 			else {
 				FinalizeNative();

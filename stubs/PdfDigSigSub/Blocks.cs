@@ -3,12 +3,6 @@
 using System.Runtime.InteropServices;
 
 namespace PdfDigSigSub {
-	/// <summary>Opaque handle through which the wrappers hold a PdsModule block.</summary>
-	public struct PdsModuleXFNN { }
-
-	/// <summary>Opaque handle through which the wrappers hold a PdsClientXml block.</summary>
-	public struct PdsClientXmlXFNN { }
-
 	/// <summary>24 bytes: Name 0, Page 4, the rectangle ax, ay, bx, by at 8 to 20.</summary>
 	public unsafe struct PdsSigField {
 		public sbyte* Name;
