@@ -1,5 +1,4 @@
 using System;
-using Module1 = PdfDigSigSub.Module;
 
 namespace PdsDotNetCtl {
 	/// <summary>
@@ -11,16 +10,16 @@ namespace PdsDotNetCtl {
 		
 		public unsafe PdsCertAltNames(PdsCertAltNames newVal) {
 			PdfDigSigSub.PdsCertAltNames* pPdsCertAltNames = m_pPdsCertAltNames;
-			if(pPdsCertAltNames != null) { pPdsCertAltNames->PdsCertAltNames_Destroy(); Module1.delete(pPdsCertAltNames); }
+			if(pPdsCertAltNames != null) { pPdsCertAltNames->PdsCertAltNames_Destroy(); PdfDigSigSub.Module.delete(pPdsCertAltNames); }
 			m_pPdsCertAltNames = (PdfDigSigSub.PdsCertAltNames*)0;
 			// 44 bytes is eleven 4-byte slots at offsets 0 through 0x28, matching the eleven
 			// string properties below (11 × 4 = 44).
-			PdfDigSigSub.PdsCertAltNames* pPdsCertAltNamesNew = (PdfDigSigSub.PdsCertAltNames*)Module1.@new(44u);
+			PdfDigSigSub.PdsCertAltNames* pPdsCertAltNamesNew = (PdfDigSigSub.PdsCertAltNames*)PdfDigSigSub.Module.@new(44u);
 			if(pPdsCertAltNamesNew == null) { m_pPdsCertAltNames = (PdfDigSigSub.PdsCertAltNames*)0; }
 			else {
 				// A throwing Create releases the raw allocation before the exception propagates.
 				try { m_pPdsCertAltNames = pPdsCertAltNamesNew->PdsCertAltNames_Create(); }
-				catch { Module1.delete(pPdsCertAltNamesNew); throw; }
+				catch { PdfDigSigSub.Module.delete(pPdsCertAltNamesNew); throw; }
 			}
 			// This builds its own block and copies into it, rather than sharing the source's
 			// pointer, so disposing one wrapper leaves the other intact.
@@ -28,11 +27,11 @@ namespace PdsDotNetCtl {
 		}
 
 		public unsafe PdsCertAltNames() {
-			PdfDigSigSub.PdsCertAltNames* pPdsCertAltNames = (PdfDigSigSub.PdsCertAltNames*)Module1.@new(44u);
+			PdfDigSigSub.PdsCertAltNames* pPdsCertAltNames = (PdfDigSigSub.PdsCertAltNames*)PdfDigSigSub.Module.@new(44u);
 			if(pPdsCertAltNames == null) { m_pPdsCertAltNames = (PdfDigSigSub.PdsCertAltNames*)0; }
 			else {
 				try { m_pPdsCertAltNames = pPdsCertAltNames->PdsCertAltNames_Create(); }
-				catch { Module1.delete(pPdsCertAltNames); throw; }
+				catch { PdfDigSigSub.Module.delete(pPdsCertAltNames); throw; }
 			}
 		}
 
@@ -40,12 +39,12 @@ namespace PdsDotNetCtl {
 
 		unsafe private void DestroyNative() {
 			PdfDigSigSub.PdsCertAltNames* pPdsCertAltNames = m_pPdsCertAltNames;
-			if(pPdsCertAltNames != null) { pPdsCertAltNames->PdsCertAltNames_Destroy(); Module1.delete(pPdsCertAltNames); }
+			if(pPdsCertAltNames != null) { pPdsCertAltNames->PdsCertAltNames_Destroy(); PdfDigSigSub.Module.delete(pPdsCertAltNames); }
 			m_pPdsCertAltNames = (PdfDigSigSub.PdsCertAltNames*)0;
 		}
 		unsafe private void FinalizeNative() {
 			PdfDigSigSub.PdsCertAltNames* pPdsCertAltNames = m_pPdsCertAltNames;
-			if(pPdsCertAltNames != null) { pPdsCertAltNames->PdsCertAltNames_Destroy(); Module1.delete(pPdsCertAltNames); }
+			if(pPdsCertAltNames != null) { pPdsCertAltNames->PdsCertAltNames_Destroy(); PdfDigSigSub.Module.delete(pPdsCertAltNames); }
 			m_pPdsCertAltNames = (PdfDigSigSub.PdsCertAltNames*)0;
 		}
 		/// <summary>
@@ -86,7 +85,7 @@ namespace PdsDotNetCtl {
 		unsafe protected virtual void Dispose(bool disposing) {
 			if (disposing) {
 				PdfDigSigSub.PdsCertAltNames* pPdsCertAltNames = m_pPdsCertAltNames;
-				if(pPdsCertAltNames != null) { pPdsCertAltNames->PdsCertAltNames_Destroy(); Module1.delete(pPdsCertAltNames); }
+				if(pPdsCertAltNames != null) { pPdsCertAltNames->PdsCertAltNames_Destroy(); PdfDigSigSub.Module.delete(pPdsCertAltNames); }
 				m_pPdsCertAltNames = (PdfDigSigSub.PdsCertAltNames*)0;
 			}
 			else {

@@ -1,5 +1,4 @@
 using System;
-using Module1 = PdfDigSigSub.Module;
 
 namespace PdsDotNetCtl {
 	/// <summary>
@@ -11,28 +10,28 @@ namespace PdsDotNetCtl {
 		
 		public unsafe PdsCertGenInfo(PdsCertGenInfo newVal) {
 			PdfDigSigSub.PdsCertGenInfo* pPdsCertGenInfo = m_pPdsCertGenInfo;
-			if(pPdsCertGenInfo != null) { pPdsCertGenInfo->PdsCertGenInfo_Destroy(); Module1.delete(pPdsCertGenInfo); }
+			if(pPdsCertGenInfo != null) { pPdsCertGenInfo->PdsCertGenInfo_Destroy(); PdfDigSigSub.Module.delete(pPdsCertGenInfo); }
 			m_pPdsCertGenInfo = (PdfDigSigSub.PdsCertGenInfo*)0;
 			// 48 bytes is twelve 4-byte slots. Offsets 0 to 0x18 and 40 hold strings, and 0x1C,
 			// 32, 36 and 44 hold uint values.
-			PdfDigSigSub.PdsCertGenInfo* pPdsCertGenInfoNew = (PdfDigSigSub.PdsCertGenInfo*)Module1.@new(48u);
+			PdfDigSigSub.PdsCertGenInfo* pPdsCertGenInfoNew = (PdfDigSigSub.PdsCertGenInfo*)PdfDigSigSub.Module.@new(48u);
 			if(pPdsCertGenInfoNew == null) { m_pPdsCertGenInfo = (PdfDigSigSub.PdsCertGenInfo*)0; }
 			else {
 				// If Create throws, the allocation is released before the exception leaves the
 				// constructor.
 				try { m_pPdsCertGenInfo = pPdsCertGenInfoNew->PdsCertGenInfo_Create(); }
-				catch { Module1.delete(pPdsCertGenInfoNew); throw; }
+				catch { PdfDigSigSub.Module.delete(pPdsCertGenInfoNew); throw; }
 			}
 			// The copy gets its own block, so changing settings on it does not alter the source.
 			m_pPdsCertGenInfo->PdsCertGenInfo_CopyFrom(newVal.m_pPdsCertGenInfo);
 		}
 
 		public unsafe PdsCertGenInfo() {
-			PdfDigSigSub.PdsCertGenInfo* pPdsCertGenInfo = (PdfDigSigSub.PdsCertGenInfo*)Module1.@new(48u);
+			PdfDigSigSub.PdsCertGenInfo* pPdsCertGenInfo = (PdfDigSigSub.PdsCertGenInfo*)PdfDigSigSub.Module.@new(48u);
 			if(pPdsCertGenInfo == null) { m_pPdsCertGenInfo = (PdfDigSigSub.PdsCertGenInfo*)0; }
 			else {
 				try { m_pPdsCertGenInfo = pPdsCertGenInfo->PdsCertGenInfo_Create(); }
-				catch { Module1.delete(pPdsCertGenInfo); throw; }
+				catch { PdfDigSigSub.Module.delete(pPdsCertGenInfo); throw; }
 			}
 		}
 
@@ -40,12 +39,12 @@ namespace PdsDotNetCtl {
 
 		unsafe private void DestroyNative() {
 			PdfDigSigSub.PdsCertGenInfo* pPdsCertGenInfo = m_pPdsCertGenInfo;
-			if(pPdsCertGenInfo != null) { pPdsCertGenInfo->PdsCertGenInfo_Destroy(); Module1.delete(pPdsCertGenInfo); }
+			if(pPdsCertGenInfo != null) { pPdsCertGenInfo->PdsCertGenInfo_Destroy(); PdfDigSigSub.Module.delete(pPdsCertGenInfo); }
 			m_pPdsCertGenInfo = (PdfDigSigSub.PdsCertGenInfo*)0;
 		}
 		unsafe private void FinalizeNative() {
 			PdfDigSigSub.PdsCertGenInfo* pPdsCertGenInfo = m_pPdsCertGenInfo;
-			if(pPdsCertGenInfo != null) { pPdsCertGenInfo->PdsCertGenInfo_Destroy(); Module1.delete(pPdsCertGenInfo); }
+			if(pPdsCertGenInfo != null) { pPdsCertGenInfo->PdsCertGenInfo_Destroy(); PdfDigSigSub.Module.delete(pPdsCertGenInfo); }
 			m_pPdsCertGenInfo = (PdfDigSigSub.PdsCertGenInfo*)0;
 		}
 		unsafe public string CommonName { get { return new string(*(char**)m_pPdsCertGenInfo); } }
@@ -91,7 +90,7 @@ namespace PdsDotNetCtl {
 		unsafe protected virtual void Dispose(bool disposing) {
 			if (disposing) {
 				PdfDigSigSub.PdsCertGenInfo* pPdsCertGenInfo = m_pPdsCertGenInfo;
-				if(pPdsCertGenInfo != null) { pPdsCertGenInfo->PdsCertGenInfo_Destroy(); Module1.delete(pPdsCertGenInfo); }
+				if(pPdsCertGenInfo != null) { pPdsCertGenInfo->PdsCertGenInfo_Destroy(); PdfDigSigSub.Module.delete(pPdsCertGenInfo); }
 				m_pPdsCertGenInfo = (PdfDigSigSub.PdsCertGenInfo*)0;
 			}
 			else {

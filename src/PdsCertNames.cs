@@ -1,5 +1,4 @@
 using System;
-using Module1 = PdfDigSigSub.Module;
 
 namespace PdsDotNetCtl {
 	/// <summary>
@@ -11,17 +10,17 @@ namespace PdsDotNetCtl {
 		
 		public unsafe PdsCertNames(PdsCertNames newVal) {
 			PdfDigSigSub.PdsCertNames* pPdsCertNames = m_pPdsCertNames;
-			if(pPdsCertNames != null) { pPdsCertNames->PdsCertNames_Destroy(); Module1.delete(pPdsCertNames); }
+			if(pPdsCertNames != null) { pPdsCertNames->PdsCertNames_Destroy(); PdfDigSigSub.Module.delete(pPdsCertNames); }
 			m_pPdsCertNames = (PdfDigSigSub.PdsCertNames*)0;
 			// 52 bytes holds thirteen 4-byte slots at offsets 0 through 0x30, one for each string
 			// property below (13 × 4 = 52).
-			PdfDigSigSub.PdsCertNames* pPdsCertNamesNew = (PdfDigSigSub.PdsCertNames*)Module1.@new(52u);
+			PdfDigSigSub.PdsCertNames* pPdsCertNamesNew = (PdfDigSigSub.PdsCertNames*)PdfDigSigSub.Module.@new(52u);
 			if(pPdsCertNamesNew == null) { m_pPdsCertNames = (PdfDigSigSub.PdsCertNames*)0; }
 			else {
 				// If Create throws, the raw allocation is released before rethrowing, so a failed
 				// construction does not leak the 52 bytes.
 				try { m_pPdsCertNames = pPdsCertNamesNew->PdsCertNames_Create(); }
-				catch { Module1.delete(pPdsCertNamesNew); throw; }
+				catch { PdfDigSigSub.Module.delete(pPdsCertNamesNew); throw; }
 			}
 			// The source's contents are copied into a freshly created block, so each wrapper owns
 			// and frees its own native object.
@@ -29,11 +28,11 @@ namespace PdsDotNetCtl {
 		}
 
 		public unsafe PdsCertNames() {
-			PdfDigSigSub.PdsCertNames* pPdsCertNames = (PdfDigSigSub.PdsCertNames*)Module1.@new(52u);
+			PdfDigSigSub.PdsCertNames* pPdsCertNames = (PdfDigSigSub.PdsCertNames*)PdfDigSigSub.Module.@new(52u);
 			if(pPdsCertNames == null) { m_pPdsCertNames = (PdfDigSigSub.PdsCertNames*)0; }
 			else {
 				try { m_pPdsCertNames = pPdsCertNames->PdsCertNames_Create(); }
-				catch { Module1.delete(pPdsCertNames); throw; }
+				catch { PdfDigSigSub.Module.delete(pPdsCertNames); throw; }
 			}
 		}
 
@@ -41,12 +40,12 @@ namespace PdsDotNetCtl {
 
 		unsafe private void DestroyNative() {
 			PdfDigSigSub.PdsCertNames* pPdsCertNames = m_pPdsCertNames;
-			if(pPdsCertNames != null) { pPdsCertNames->PdsCertNames_Destroy(); Module1.delete(pPdsCertNames); }
+			if(pPdsCertNames != null) { pPdsCertNames->PdsCertNames_Destroy(); PdfDigSigSub.Module.delete(pPdsCertNames); }
 			m_pPdsCertNames = (PdfDigSigSub.PdsCertNames*)0;
 		}
 		unsafe private void FinalizeNative() {
 			PdfDigSigSub.PdsCertNames* pPdsCertNames = m_pPdsCertNames;
-			if(pPdsCertNames != null) { pPdsCertNames->PdsCertNames_Destroy(); Module1.delete(pPdsCertNames); }
+			if(pPdsCertNames != null) { pPdsCertNames->PdsCertNames_Destroy(); PdfDigSigSub.Module.delete(pPdsCertNames); }
 			m_pPdsCertNames = (PdfDigSigSub.PdsCertNames*)0;
 		}
 		/// <summary>
@@ -93,7 +92,7 @@ namespace PdsDotNetCtl {
 		unsafe protected virtual void Dispose(bool disposing) {
 			if (disposing) {
 				PdfDigSigSub.PdsCertNames* pPdsCertNames = m_pPdsCertNames;
-				if(pPdsCertNames != null) { pPdsCertNames->PdsCertNames_Destroy(); Module1.delete(pPdsCertNames); }
+				if(pPdsCertNames != null) { pPdsCertNames->PdsCertNames_Destroy(); PdfDigSigSub.Module.delete(pPdsCertNames); }
 				m_pPdsCertNames = (PdfDigSigSub.PdsCertNames*)0;
 			}
 			else {

@@ -1,5 +1,4 @@
 using System;
-using Module1 = PdfDigSigSub.Module;
 
 namespace PdsDotNetCtl {
 	unsafe public class PdsClientXml : IDisposable {
@@ -9,11 +8,11 @@ namespace PdsDotNetCtl {
 			m_pPdsClientXml = (PdfDigSigSub.PdsClientXml*)0;
 			// 8 bytes are allocated and Create runs in place on that memory. Its return value is
 			// not used.
-			PdfDigSigSub.PdsClientXml* pPdsClientXml = (PdfDigSigSub.PdsClientXml*)Module1.@new(8u);
+			PdfDigSigSub.PdsClientXml* pPdsClientXml = (PdfDigSigSub.PdsClientXml*)PdfDigSigSub.Module.@new(8u);
 			if(pPdsClientXml == null) { m_pPdsClientXml = (PdfDigSigSub.PdsClientXml*)0; }
 			else {
 				try { pPdsClientXml->PdsClientXml_Create(); }
-				catch { Module1.delete(pPdsClientXml); throw; }
+				catch { PdfDigSigSub.Module.delete(pPdsClientXml); throw; }
 				// The field is assigned only after Create returns, so a throwing Create leaves it
 				// null and the raw memory already deleted.
 				m_pPdsClientXml = pPdsClientXml;
@@ -24,12 +23,12 @@ namespace PdsDotNetCtl {
 
 		unsafe private void DestroyNative() {
 			PdfDigSigSub.PdsClientXml* pPdsClientXml = m_pPdsClientXml;
-			if(pPdsClientXml != null) { pPdsClientXml->PdsClientXml_Destroy(); Module1.delete(pPdsClientXml); }
+			if(pPdsClientXml != null) { pPdsClientXml->PdsClientXml_Destroy(); PdfDigSigSub.Module.delete(pPdsClientXml); }
 			m_pPdsClientXml = (PdfDigSigSub.PdsClientXml*)0;
 		}
 		unsafe private void FinalizeNative() {
 			PdfDigSigSub.PdsClientXml* pPdsClientXml = m_pPdsClientXml;
-			if(pPdsClientXml != null) { pPdsClientXml->PdsClientXml_Destroy(); Module1.delete(pPdsClientXml); }
+			if(pPdsClientXml != null) { pPdsClientXml->PdsClientXml_Destroy(); PdfDigSigSub.Module.delete(pPdsClientXml); }
 			m_pPdsClientXml = (PdfDigSigSub.PdsClientXml*)0;
 		}
 		/// <summary>
@@ -39,7 +38,7 @@ namespace PdsDotNetCtl {
 		unsafe protected virtual void Dispose(bool disposing) {
 			if (disposing) {
 				PdfDigSigSub.PdsClientXml* pPdsClientXml = m_pPdsClientXml;
-				if(pPdsClientXml != null) { pPdsClientXml->PdsClientXml_Destroy(); Module1.delete(pPdsClientXml); }
+				if(pPdsClientXml != null) { pPdsClientXml->PdsClientXml_Destroy(); PdfDigSigSub.Module.delete(pPdsClientXml); }
 				m_pPdsClientXml = (PdfDigSigSub.PdsClientXml*)0;
 			}
 			else {

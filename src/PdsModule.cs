@@ -1,5 +1,4 @@
 using System;
-using Module1 = PdfDigSigSub.Module;
 
 namespace PdsDotNetCtl {
 	/// <summary>
@@ -12,11 +11,11 @@ namespace PdsDotNetCtl {
 		public unsafe PdsModule() {
 			m_pPsdModule = (PdfDigSigSub.PdsModule*)0;
 			// 4 bytes are allocated and Create is run in place on them.
-			PdfDigSigSub.PdsModule* pPsdModule = (PdfDigSigSub.PdsModule*)Module1.@new(4u);
+			PdfDigSigSub.PdsModule* pPsdModule = (PdfDigSigSub.PdsModule*)PdfDigSigSub.Module.@new(4u);
 			if(pPsdModule == null) { m_pPsdModule = (PdfDigSigSub.PdsModule*)0; }
 			else {
 				try { pPsdModule->PdsModule_Create(); }
-				catch { Module1.delete(pPsdModule); throw; }
+				catch { PdfDigSigSub.Module.delete(pPsdModule); throw; }
 				// Stored only after Create succeeds. On failure the memory has been deleted and
 				// the field stays null.
 				m_pPsdModule = pPsdModule;
@@ -27,12 +26,12 @@ namespace PdsDotNetCtl {
 
 		unsafe private void DestroyNative() {
 			PdfDigSigSub.PdsModule* pPsdModule = m_pPsdModule;
-			if(pPsdModule != null) { pPsdModule->PdsModule_Destroy(); Module1.delete(pPsdModule); }
+			if(pPsdModule != null) { pPsdModule->PdsModule_Destroy(); PdfDigSigSub.Module.delete(pPsdModule); }
 			m_pPsdModule = (PdfDigSigSub.PdsModule*)0;
 		}
 		unsafe private void FinalizeNative() {
 			PdfDigSigSub.PdsModule* pPsdModule = m_pPsdModule;
-			if(pPsdModule != null) { pPsdModule->PdsModule_Destroy(); Module1.delete(pPsdModule); }
+			if(pPsdModule != null) { pPsdModule->PdsModule_Destroy(); PdfDigSigSub.Module.delete(pPsdModule); }
 			m_pPsdModule = (PdfDigSigSub.PdsModule*)0;
 		}
 		unsafe public PdsErrCode load() { return ((PdsErrCode)m_pPsdModule->PdsModule_Load()); }
@@ -76,7 +75,7 @@ namespace PdsDotNetCtl {
 		unsafe protected virtual void Dispose(bool disposing) {
 			if (disposing) {
 				PdfDigSigSub.PdsModule* pPsdModule = m_pPsdModule;
-				if(pPsdModule != null) { pPsdModule->PdsModule_Destroy(); Module1.delete(pPsdModule); }
+				if(pPsdModule != null) { pPsdModule->PdsModule_Destroy(); PdfDigSigSub.Module.delete(pPsdModule); }
 				m_pPsdModule = (PdfDigSigSub.PdsModule*)0;
 			}
 			else {

@@ -1,5 +1,4 @@
 using System;
-using Module1 = PdfDigSigSub.Module;
 
 namespace PdsDotNetCtl {
 	/// <summary>
@@ -11,16 +10,16 @@ namespace PdsDotNetCtl {
 		
 		public unsafe PdsSigDict(PdsSigDict newVal) {
 			PdfDigSigSub.PdsSigDict* pPdsSigDict = m_pPdsSigDict;
-			if(pPdsSigDict != null) { pPdsSigDict->PdsSigDict_Destroy(); Module1.delete(pPdsSigDict); }
+			if(pPdsSigDict != null) { pPdsSigDict->PdsSigDict_Destroy(); PdfDigSigSub.Module.delete(pPdsSigDict); }
 			m_pPdsSigDict = (PdfDigSigSub.PdsSigDict*)0;
 			// 48 bytes covers twelve 4-byte slots. Offsets 0 to 0x1C hold strings, 32 holds
 			// mdpType, 36 holds hasTs, and 40 and 44 hold strings.
-			PdfDigSigSub.PdsSigDict* pPdsSigDictNew = (PdfDigSigSub.PdsSigDict*)Module1.@new(48u);
+			PdfDigSigSub.PdsSigDict* pPdsSigDictNew = (PdfDigSigSub.PdsSigDict*)PdfDigSigSub.Module.@new(48u);
 			if(pPdsSigDictNew == null) { m_pPdsSigDict = (PdfDigSigSub.PdsSigDict*)0; }
 			else {
 				// On a throwing Create, the allocation is deleted before rethrow.
 				try { m_pPdsSigDict = pPdsSigDictNew->PdsSigDict_Create(); }
-				catch { Module1.delete(pPdsSigDictNew); throw; }
+				catch { PdfDigSigSub.Module.delete(pPdsSigDictNew); throw; }
 			}
 			// Contents are copied into a separate new block, so the copy and the source are freed
 			// independently.
@@ -28,11 +27,11 @@ namespace PdsDotNetCtl {
 		}
 
 		public unsafe PdsSigDict() {
-			PdfDigSigSub.PdsSigDict* pPdsSigDict = (PdfDigSigSub.PdsSigDict*)Module1.@new(48u);
+			PdfDigSigSub.PdsSigDict* pPdsSigDict = (PdfDigSigSub.PdsSigDict*)PdfDigSigSub.Module.@new(48u);
 			if(pPdsSigDict == null) { m_pPdsSigDict = (PdfDigSigSub.PdsSigDict*)0; }
 			else {
 				try { m_pPdsSigDict = pPdsSigDict->PdsSigDict_Create(); }
-				catch { Module1.delete(pPdsSigDict); throw; }
+				catch { PdfDigSigSub.Module.delete(pPdsSigDict); throw; }
 			}
 		}
 
@@ -40,12 +39,12 @@ namespace PdsDotNetCtl {
 
 		unsafe private void DestroyNative() {
 			PdfDigSigSub.PdsSigDict* pPdsSigDict = m_pPdsSigDict;
-			if(pPdsSigDict != null) { pPdsSigDict->PdsSigDict_Destroy(); Module1.delete(pPdsSigDict); }
+			if(pPdsSigDict != null) { pPdsSigDict->PdsSigDict_Destroy(); PdfDigSigSub.Module.delete(pPdsSigDict); }
 			m_pPdsSigDict = (PdfDigSigSub.PdsSigDict*)0;
 		}
 		unsafe private void FinalizeNative() {
 			PdfDigSigSub.PdsSigDict* pPdsSigDict = m_pPdsSigDict;
-			if(pPdsSigDict != null) { pPdsSigDict->PdsSigDict_Destroy(); Module1.delete(pPdsSigDict); }
+			if(pPdsSigDict != null) { pPdsSigDict->PdsSigDict_Destroy(); PdfDigSigSub.Module.delete(pPdsSigDict); }
 			m_pPdsSigDict = (PdfDigSigSub.PdsSigDict*)0;
 		}
 		unsafe public string filter { get { return new string(*(char**)m_pPdsSigDict); } }
@@ -89,7 +88,7 @@ namespace PdsDotNetCtl {
 		unsafe protected virtual void Dispose(bool disposing) {
 			if (disposing) {
 				PdfDigSigSub.PdsSigDict* pPdsSigDict = m_pPdsSigDict;
-				if(pPdsSigDict != null) { pPdsSigDict->PdsSigDict_Destroy(); Module1.delete(pPdsSigDict); }
+				if(pPdsSigDict != null) { pPdsSigDict->PdsSigDict_Destroy(); PdfDigSigSub.Module.delete(pPdsSigDict); }
 				m_pPdsSigDict = (PdfDigSigSub.PdsSigDict*)0;
 			}
 			else {
