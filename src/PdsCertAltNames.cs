@@ -11,11 +11,11 @@ namespace PdsDotNetCtl {
 		public unsafe PdsCertAltNames(PdsCertAltNames newVal) {
 			PdfDigSigSub.PdsCertAltNames* pPdsCertAltNames = m_pPdsCertAltNames;
 			if(pPdsCertAltNames != null) { pPdsCertAltNames->PdsCertAltNames_Destroy(); PdfDigSigSub.Module.delete(pPdsCertAltNames); }
-			m_pPdsCertAltNames = (PdfDigSigSub.PdsCertAltNames*)0;
+			m_pPdsCertAltNames = null;
 			// 44 bytes is eleven 4-byte slots at offsets 0 through 0x28, matching the eleven
 			// string properties below (11 × 4 = 44).
 			PdfDigSigSub.PdsCertAltNames* pPdsCertAltNamesNew = (PdfDigSigSub.PdsCertAltNames*)PdfDigSigSub.Module.@new(44u);
-			if(pPdsCertAltNamesNew == null) { m_pPdsCertAltNames = (PdfDigSigSub.PdsCertAltNames*)0; }
+			if(pPdsCertAltNamesNew == null) { m_pPdsCertAltNames = null; }
 			else {
 				// A throwing Create releases the raw allocation before the exception propagates.
 				try { m_pPdsCertAltNames = pPdsCertAltNamesNew->PdsCertAltNames_Create(); }
@@ -28,7 +28,7 @@ namespace PdsDotNetCtl {
 
 		public unsafe PdsCertAltNames() {
 			PdfDigSigSub.PdsCertAltNames* pPdsCertAltNames = (PdfDigSigSub.PdsCertAltNames*)PdfDigSigSub.Module.@new(44u);
-			if(pPdsCertAltNames == null) { m_pPdsCertAltNames = (PdfDigSigSub.PdsCertAltNames*)0; }
+			if(pPdsCertAltNames == null) { m_pPdsCertAltNames = null; }
 			else {
 				try { m_pPdsCertAltNames = pPdsCertAltNames->PdsCertAltNames_Create(); }
 				catch { PdfDigSigSub.Module.delete(pPdsCertAltNames); throw; }
@@ -40,12 +40,12 @@ namespace PdsDotNetCtl {
 		unsafe private void DestroyNative() {
 			PdfDigSigSub.PdsCertAltNames* pPdsCertAltNames = m_pPdsCertAltNames;
 			if(pPdsCertAltNames != null) { pPdsCertAltNames->PdsCertAltNames_Destroy(); PdfDigSigSub.Module.delete(pPdsCertAltNames); }
-			m_pPdsCertAltNames = (PdfDigSigSub.PdsCertAltNames*)0;
+			m_pPdsCertAltNames = null;
 		}
 		unsafe private void FinalizeNative() {
 			PdfDigSigSub.PdsCertAltNames* pPdsCertAltNames = m_pPdsCertAltNames;
 			if(pPdsCertAltNames != null) { pPdsCertAltNames->PdsCertAltNames_Destroy(); PdfDigSigSub.Module.delete(pPdsCertAltNames); }
-			m_pPdsCertAltNames = (PdfDigSigSub.PdsCertAltNames*)0;
+			m_pPdsCertAltNames = null;
 		}
 		/// <summary>
 		/// Each getter dereferences the char pointer in one slot and builds a new string. For
@@ -86,7 +86,7 @@ namespace PdsDotNetCtl {
 			if (disposing) {
 				PdfDigSigSub.PdsCertAltNames* pPdsCertAltNames = m_pPdsCertAltNames;
 				if(pPdsCertAltNames != null) { pPdsCertAltNames->PdsCertAltNames_Destroy(); PdfDigSigSub.Module.delete(pPdsCertAltNames); }
-				m_pPdsCertAltNames = (PdfDigSigSub.PdsCertAltNames*)0;
+				m_pPdsCertAltNames = null;
 			}
 			else {
 				FinalizeNative();

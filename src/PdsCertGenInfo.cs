@@ -11,11 +11,11 @@ namespace PdsDotNetCtl {
 		public unsafe PdsCertGenInfo(PdsCertGenInfo newVal) {
 			PdfDigSigSub.PdsCertGenInfo* pPdsCertGenInfo = m_pPdsCertGenInfo;
 			if(pPdsCertGenInfo != null) { pPdsCertGenInfo->PdsCertGenInfo_Destroy(); PdfDigSigSub.Module.delete(pPdsCertGenInfo); }
-			m_pPdsCertGenInfo = (PdfDigSigSub.PdsCertGenInfo*)0;
+			m_pPdsCertGenInfo = null;
 			// 48 bytes is twelve 4-byte slots. Offsets 0 to 0x18 and 40 hold strings, and 0x1C,
 			// 32, 36 and 44 hold uint values.
 			PdfDigSigSub.PdsCertGenInfo* pPdsCertGenInfoNew = (PdfDigSigSub.PdsCertGenInfo*)PdfDigSigSub.Module.@new(48u);
-			if(pPdsCertGenInfoNew == null) { m_pPdsCertGenInfo = (PdfDigSigSub.PdsCertGenInfo*)0; }
+			if(pPdsCertGenInfoNew == null) { m_pPdsCertGenInfo = null; }
 			else {
 				// If Create throws, the allocation is released before the exception leaves the
 				// constructor.
@@ -28,7 +28,7 @@ namespace PdsDotNetCtl {
 
 		public unsafe PdsCertGenInfo() {
 			PdfDigSigSub.PdsCertGenInfo* pPdsCertGenInfo = (PdfDigSigSub.PdsCertGenInfo*)PdfDigSigSub.Module.@new(48u);
-			if(pPdsCertGenInfo == null) { m_pPdsCertGenInfo = (PdfDigSigSub.PdsCertGenInfo*)0; }
+			if(pPdsCertGenInfo == null) { m_pPdsCertGenInfo = null; }
 			else {
 				try { m_pPdsCertGenInfo = pPdsCertGenInfo->PdsCertGenInfo_Create(); }
 				catch { PdfDigSigSub.Module.delete(pPdsCertGenInfo); throw; }
@@ -40,12 +40,12 @@ namespace PdsDotNetCtl {
 		unsafe private void DestroyNative() {
 			PdfDigSigSub.PdsCertGenInfo* pPdsCertGenInfo = m_pPdsCertGenInfo;
 			if(pPdsCertGenInfo != null) { pPdsCertGenInfo->PdsCertGenInfo_Destroy(); PdfDigSigSub.Module.delete(pPdsCertGenInfo); }
-			m_pPdsCertGenInfo = (PdfDigSigSub.PdsCertGenInfo*)0;
+			m_pPdsCertGenInfo = null;
 		}
 		unsafe private void FinalizeNative() {
 			PdfDigSigSub.PdsCertGenInfo* pPdsCertGenInfo = m_pPdsCertGenInfo;
 			if(pPdsCertGenInfo != null) { pPdsCertGenInfo->PdsCertGenInfo_Destroy(); PdfDigSigSub.Module.delete(pPdsCertGenInfo); }
-			m_pPdsCertGenInfo = (PdfDigSigSub.PdsCertGenInfo*)0;
+			m_pPdsCertGenInfo = null;
 		}
 		unsafe public string CommonName { get { return new string(*(char**)m_pPdsCertGenInfo); } }
 		
@@ -91,7 +91,7 @@ namespace PdsDotNetCtl {
 			if (disposing) {
 				PdfDigSigSub.PdsCertGenInfo* pPdsCertGenInfo = m_pPdsCertGenInfo;
 				if(pPdsCertGenInfo != null) { pPdsCertGenInfo->PdsCertGenInfo_Destroy(); PdfDigSigSub.Module.delete(pPdsCertGenInfo); }
-				m_pPdsCertGenInfo = (PdfDigSigSub.PdsCertGenInfo*)0;
+				m_pPdsCertGenInfo = null;
 			}
 			else {
 				FinalizeNative();

@@ -11,11 +11,11 @@ namespace PdsDotNetCtl {
 		public unsafe PdsCertNames(PdsCertNames newVal) {
 			PdfDigSigSub.PdsCertNames* pPdsCertNames = m_pPdsCertNames;
 			if(pPdsCertNames != null) { pPdsCertNames->PdsCertNames_Destroy(); PdfDigSigSub.Module.delete(pPdsCertNames); }
-			m_pPdsCertNames = (PdfDigSigSub.PdsCertNames*)0;
+			m_pPdsCertNames = null;
 			// 52 bytes holds thirteen 4-byte slots at offsets 0 through 0x30, one for each string
 			// property below (13 × 4 = 52).
 			PdfDigSigSub.PdsCertNames* pPdsCertNamesNew = (PdfDigSigSub.PdsCertNames*)PdfDigSigSub.Module.@new(52u);
-			if(pPdsCertNamesNew == null) { m_pPdsCertNames = (PdfDigSigSub.PdsCertNames*)0; }
+			if(pPdsCertNamesNew == null) { m_pPdsCertNames = null; }
 			else {
 				// If Create throws, the raw allocation is released before rethrowing, so a failed
 				// construction does not leak the 52 bytes.
@@ -29,7 +29,7 @@ namespace PdsDotNetCtl {
 
 		public unsafe PdsCertNames() {
 			PdfDigSigSub.PdsCertNames* pPdsCertNames = (PdfDigSigSub.PdsCertNames*)PdfDigSigSub.Module.@new(52u);
-			if(pPdsCertNames == null) { m_pPdsCertNames = (PdfDigSigSub.PdsCertNames*)0; }
+			if(pPdsCertNames == null) { m_pPdsCertNames = null; }
 			else {
 				try { m_pPdsCertNames = pPdsCertNames->PdsCertNames_Create(); }
 				catch { PdfDigSigSub.Module.delete(pPdsCertNames); throw; }
@@ -41,12 +41,12 @@ namespace PdsDotNetCtl {
 		unsafe private void DestroyNative() {
 			PdfDigSigSub.PdsCertNames* pPdsCertNames = m_pPdsCertNames;
 			if(pPdsCertNames != null) { pPdsCertNames->PdsCertNames_Destroy(); PdfDigSigSub.Module.delete(pPdsCertNames); }
-			m_pPdsCertNames = (PdfDigSigSub.PdsCertNames*)0;
+			m_pPdsCertNames = null;
 		}
 		unsafe private void FinalizeNative() {
 			PdfDigSigSub.PdsCertNames* pPdsCertNames = m_pPdsCertNames;
 			if(pPdsCertNames != null) { pPdsCertNames->PdsCertNames_Destroy(); PdfDigSigSub.Module.delete(pPdsCertNames); }
-			m_pPdsCertNames = (PdfDigSigSub.PdsCertNames*)0;
+			m_pPdsCertNames = null;
 		}
 		/// <summary>
 		/// Each getter copies the text behind a char pointer stored at a fixed 4-byte offset into a
@@ -93,7 +93,7 @@ namespace PdsDotNetCtl {
 			if (disposing) {
 				PdfDigSigSub.PdsCertNames* pPdsCertNames = m_pPdsCertNames;
 				if(pPdsCertNames != null) { pPdsCertNames->PdsCertNames_Destroy(); PdfDigSigSub.Module.delete(pPdsCertNames); }
-				m_pPdsCertNames = (PdfDigSigSub.PdsCertNames*)0;
+				m_pPdsCertNames = null;
 			}
 			else {
 				FinalizeNative();

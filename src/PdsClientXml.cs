@@ -5,11 +5,11 @@ namespace PdsDotNetCtl {
 		unsafe private protected PdfDigSigSub.PdsClientXml* m_pPdsClientXml = null;
 
 		public unsafe PdsClientXml() {
-			m_pPdsClientXml = (PdfDigSigSub.PdsClientXml*)0;
+			m_pPdsClientXml = null;
 			// 8 bytes are allocated and Create runs in place on that memory. Its return value is
 			// not used.
 			PdfDigSigSub.PdsClientXml* pPdsClientXml = (PdfDigSigSub.PdsClientXml*)PdfDigSigSub.Module.@new(8u);
-			if(pPdsClientXml == null) { m_pPdsClientXml = (PdfDigSigSub.PdsClientXml*)0; }
+			if(pPdsClientXml == null) { m_pPdsClientXml = null; }
 			else {
 				try { pPdsClientXml->PdsClientXml_Create(); }
 				catch { PdfDigSigSub.Module.delete(pPdsClientXml); throw; }
@@ -24,12 +24,12 @@ namespace PdsDotNetCtl {
 		unsafe private void DestroyNative() {
 			PdfDigSigSub.PdsClientXml* pPdsClientXml = m_pPdsClientXml;
 			if(pPdsClientXml != null) { pPdsClientXml->PdsClientXml_Destroy(); PdfDigSigSub.Module.delete(pPdsClientXml); }
-			m_pPdsClientXml = (PdfDigSigSub.PdsClientXml*)0;
+			m_pPdsClientXml = null;
 		}
 		unsafe private void FinalizeNative() {
 			PdfDigSigSub.PdsClientXml* pPdsClientXml = m_pPdsClientXml;
 			if(pPdsClientXml != null) { pPdsClientXml->PdsClientXml_Destroy(); PdfDigSigSub.Module.delete(pPdsClientXml); }
-			m_pPdsClientXml = (PdfDigSigSub.PdsClientXml*)0;
+			m_pPdsClientXml = null;
 		}
 		/// <summary>
 		/// Both branches release the native object and zero the field, so repeated disposal does
@@ -39,7 +39,7 @@ namespace PdsDotNetCtl {
 			if (disposing) {
 				PdfDigSigSub.PdsClientXml* pPdsClientXml = m_pPdsClientXml;
 				if(pPdsClientXml != null) { pPdsClientXml->PdsClientXml_Destroy(); PdfDigSigSub.Module.delete(pPdsClientXml); }
-				m_pPdsClientXml = (PdfDigSigSub.PdsClientXml*)0;
+				m_pPdsClientXml = null;
 			}
 			else {
 				FinalizeNative();

@@ -9,10 +9,10 @@ namespace PdsDotNetCtl {
 		unsafe private protected PdfDigSigSub.PdsModule* m_pPsdModule = null;
 
 		public unsafe PdsModule() {
-			m_pPsdModule = (PdfDigSigSub.PdsModule*)0;
+			m_pPsdModule = null;
 			// 4 bytes are allocated and Create is run in place on them.
 			PdfDigSigSub.PdsModule* pPsdModule = (PdfDigSigSub.PdsModule*)PdfDigSigSub.Module.@new(4u);
-			if(pPsdModule == null) { m_pPsdModule = (PdfDigSigSub.PdsModule*)0; }
+			if(pPsdModule == null) { m_pPsdModule = null; }
 			else {
 				try { pPsdModule->PdsModule_Create(); }
 				catch { PdfDigSigSub.Module.delete(pPsdModule); throw; }
@@ -27,12 +27,12 @@ namespace PdsDotNetCtl {
 		unsafe private void DestroyNative() {
 			PdfDigSigSub.PdsModule* pPsdModule = m_pPsdModule;
 			if(pPsdModule != null) { pPsdModule->PdsModule_Destroy(); PdfDigSigSub.Module.delete(pPsdModule); }
-			m_pPsdModule = (PdfDigSigSub.PdsModule*)0;
+			m_pPsdModule = null;
 		}
 		unsafe private void FinalizeNative() {
 			PdfDigSigSub.PdsModule* pPsdModule = m_pPsdModule;
 			if(pPsdModule != null) { pPsdModule->PdsModule_Destroy(); PdfDigSigSub.Module.delete(pPsdModule); }
-			m_pPsdModule = (PdfDigSigSub.PdsModule*)0;
+			m_pPsdModule = null;
 		}
 		unsafe public PdsErrCode load() { return ((PdsErrCode)m_pPsdModule->PdsModule_Load()); }
 		
@@ -76,7 +76,7 @@ namespace PdsDotNetCtl {
 			if (disposing) {
 				PdfDigSigSub.PdsModule* pPsdModule = m_pPsdModule;
 				if(pPsdModule != null) { pPsdModule->PdsModule_Destroy(); PdfDigSigSub.Module.delete(pPsdModule); }
-				m_pPsdModule = (PdfDigSigSub.PdsModule*)0;
+				m_pPsdModule = null;
 			}
 			else {
 				FinalizeNative();

@@ -11,11 +11,11 @@ namespace PdsDotNetCtl {
 		public unsafe PdsSigDict(PdsSigDict newVal) {
 			PdfDigSigSub.PdsSigDict* pPdsSigDict = m_pPdsSigDict;
 			if(pPdsSigDict != null) { pPdsSigDict->PdsSigDict_Destroy(); PdfDigSigSub.Module.delete(pPdsSigDict); }
-			m_pPdsSigDict = (PdfDigSigSub.PdsSigDict*)0;
+			m_pPdsSigDict = null;
 			// 48 bytes covers twelve 4-byte slots. Offsets 0 to 0x1C hold strings, 32 holds
 			// mdpType, 36 holds hasTs, and 40 and 44 hold strings.
 			PdfDigSigSub.PdsSigDict* pPdsSigDictNew = (PdfDigSigSub.PdsSigDict*)PdfDigSigSub.Module.@new(48u);
-			if(pPdsSigDictNew == null) { m_pPdsSigDict = (PdfDigSigSub.PdsSigDict*)0; }
+			if(pPdsSigDictNew == null) { m_pPdsSigDict = null; }
 			else {
 				// On a throwing Create, the allocation is deleted before rethrow.
 				try { m_pPdsSigDict = pPdsSigDictNew->PdsSigDict_Create(); }
@@ -28,7 +28,7 @@ namespace PdsDotNetCtl {
 
 		public unsafe PdsSigDict() {
 			PdfDigSigSub.PdsSigDict* pPdsSigDict = (PdfDigSigSub.PdsSigDict*)PdfDigSigSub.Module.@new(48u);
-			if(pPdsSigDict == null) { m_pPdsSigDict = (PdfDigSigSub.PdsSigDict*)0; }
+			if(pPdsSigDict == null) { m_pPdsSigDict = null; }
 			else {
 				try { m_pPdsSigDict = pPdsSigDict->PdsSigDict_Create(); }
 				catch { PdfDigSigSub.Module.delete(pPdsSigDict); throw; }
@@ -40,12 +40,12 @@ namespace PdsDotNetCtl {
 		unsafe private void DestroyNative() {
 			PdfDigSigSub.PdsSigDict* pPdsSigDict = m_pPdsSigDict;
 			if(pPdsSigDict != null) { pPdsSigDict->PdsSigDict_Destroy(); PdfDigSigSub.Module.delete(pPdsSigDict); }
-			m_pPdsSigDict = (PdfDigSigSub.PdsSigDict*)0;
+			m_pPdsSigDict = null;
 		}
 		unsafe private void FinalizeNative() {
 			PdfDigSigSub.PdsSigDict* pPdsSigDict = m_pPdsSigDict;
 			if(pPdsSigDict != null) { pPdsSigDict->PdsSigDict_Destroy(); PdfDigSigSub.Module.delete(pPdsSigDict); }
-			m_pPdsSigDict = (PdfDigSigSub.PdsSigDict*)0;
+			m_pPdsSigDict = null;
 		}
 		unsafe public string filter { get { return new string(*(char**)m_pPdsSigDict); } }
 		
@@ -89,7 +89,7 @@ namespace PdsDotNetCtl {
 			if (disposing) {
 				PdfDigSigSub.PdsSigDict* pPdsSigDict = m_pPdsSigDict;
 				if(pPdsSigDict != null) { pPdsSigDict->PdsSigDict_Destroy(); PdfDigSigSub.Module.delete(pPdsSigDict); }
-				m_pPdsSigDict = (PdfDigSigSub.PdsSigDict*)0;
+				m_pPdsSigDict = null;
 			}
 			else {
 				FinalizeNative();
