@@ -6,35 +6,35 @@ namespace PdsDotNetCtl {
 	/// certificates.
 	/// </summary>
 	unsafe public class PdsModule : IDisposable {
-		unsafe private protected PdfDigSigSub.PdsModule* m_pPsdModule = null;
+		unsafe private protected PdfDigSigSub.PdsModule* m_pPdsModule = null;
 
 		public unsafe PdsModule() {
-			m_pPsdModule = null;
+			m_pPdsModule = null;
 			// 4 bytes are allocated and Create is run in place on them.
-			PdfDigSigSub.PdsModule* pPsdModule = (PdfDigSigSub.PdsModule*)PdfDigSigSub.Module.@new(4u);
-			if(pPsdModule == null) { m_pPsdModule = null; }
+			PdfDigSigSub.PdsModule* pPdsModule = (PdfDigSigSub.PdsModule*)PdfDigSigSub.Module.@new(4u);
+			if(pPdsModule == null) { m_pPdsModule = null; }
 			else {
-				try { pPsdModule->PdsModule_Create(); }
-				catch { PdfDigSigSub.Module.delete(pPsdModule); throw; }
+				try { pPdsModule->PdsModule_Create(); }
+				catch { PdfDigSigSub.Module.delete(pPdsModule); throw; }
 				// Stored only after Create succeeds. On failure the memory has been deleted and
 				// the field stays null.
-				m_pPsdModule = pPsdModule;
+				m_pPdsModule = pPdsModule;
 			}
 		}
 
 		~PdsModule() { Dispose(false); }
 
 		unsafe private void DestroyNative() {
-			PdfDigSigSub.PdsModule* pPsdModule = m_pPsdModule;
-			if(pPsdModule != null) { pPsdModule->PdsModule_Destroy(); PdfDigSigSub.Module.delete(pPsdModule); }
-			m_pPsdModule = null;
+			PdfDigSigSub.PdsModule* pPdsModule = m_pPdsModule;
+			if(pPdsModule != null) { pPdsModule->PdsModule_Destroy(); PdfDigSigSub.Module.delete(pPdsModule); }
+			m_pPdsModule = null;
 		}
 		unsafe private void FinalizeNative() {
-			PdfDigSigSub.PdsModule* pPsdModule = m_pPsdModule;
-			if(pPsdModule != null) { pPsdModule->PdsModule_Destroy(); PdfDigSigSub.Module.delete(pPsdModule); }
-			m_pPsdModule = null;
+			PdfDigSigSub.PdsModule* pPdsModule = m_pPdsModule;
+			if(pPdsModule != null) { pPdsModule->PdsModule_Destroy(); PdfDigSigSub.Module.delete(pPdsModule); }
+			m_pPdsModule = null;
 		}
-		unsafe public PdsErrCode load() { return ((PdsErrCode)m_pPsdModule->PdsModule_Load()); }
+		unsafe public PdsErrCode load() { return ((PdsErrCode)m_pPdsModule->PdsModule_Load()); }
 		
 		/// <summary>
 		/// The caller's PdsNamesSet is filled in place through its native pointer. The set stays
@@ -42,23 +42,23 @@ namespace PdsDotNetCtl {
 		/// </summary>
 		unsafe public PdsErrCode getSignNames(PdsNamesSet signNames) {
 			PdfDigSigSub.PdsNamesSet* signNamestemp = signNames.getPtrPdsNamesSet();
-			return ((PdsErrCode)m_pPsdModule->PdsModule_GetSignNames(signNamestemp));
+			return ((PdsErrCode)m_pPdsModule->PdsModule_GetSignNames(signNamestemp));
 		}
 		
 		unsafe public PdsErrCode getCertNames(PdsNamesSet certNames) {
 			PdfDigSigSub.PdsNamesSet* certNamestemp = certNames.getPtrPdsNamesSet();
-			return ((PdsErrCode)m_pPsdModule->PdsModule_GetCertNames(certNamestemp));
+			return ((PdsErrCode)m_pPdsModule->PdsModule_GetCertNames(certNamestemp));
 		}
 		
 		unsafe public PdsErrCode getOutputNames(PdsNamesSet outputNames) {
 			PdfDigSigSub.PdsNamesSet* outputNamestemp = outputNames.getPtrPdsNamesSet();
-			return ((PdsErrCode)m_pPsdModule->PdsModule_GetOutputNames(outputNamestemp));
+			return ((PdsErrCode)m_pPdsModule->PdsModule_GetOutputNames(outputNamestemp));
 		}
 		
 		/// <summary>
 		/// The engine's raw return value is cast to PdsCertFlag without range checking.
 		/// </summary>
-		unsafe public PdsCertFlag getDefaultCertFlag(Boolean verify) { return ((PdsCertFlag)m_pPsdModule->PdsModule_GetDefaultCertFlag(verify)); }
+		unsafe public PdsCertFlag getDefaultCertFlag(Boolean verify) { return ((PdsCertFlag)m_pPdsModule->PdsModule_GetDefaultCertFlag(verify)); }
 		
 		/// <summary>
 		/// Passes genInfo's own native block, so values set through its property setters are used
@@ -66,7 +66,7 @@ namespace PdsDotNetCtl {
 		/// </summary>
 		unsafe public PdsErrCode certGenerate(PdsCertGenInfo genInfo) {
 			PdfDigSigSub.PdsCertGenInfo* genInfotemp = genInfo.getPtrPdsCertGenInfo();
-			return ((PdsErrCode)m_pPsdModule->PdsModule_CertGenerate(genInfotemp));
+			return ((PdsErrCode)m_pPdsModule->PdsModule_CertGenerate(genInfotemp));
 		}
 		/// <summary>
 		/// Freeing then zeroing the field keeps a second Dispose from releasing the engine object
@@ -74,9 +74,9 @@ namespace PdsDotNetCtl {
 		/// </summary>
 		unsafe protected virtual void Dispose(bool disposing) {
 			if (disposing) {
-				PdfDigSigSub.PdsModule* pPsdModule = m_pPsdModule;
-				if(pPsdModule != null) { pPsdModule->PdsModule_Destroy(); PdfDigSigSub.Module.delete(pPsdModule); }
-				m_pPsdModule = null;
+				PdfDigSigSub.PdsModule* pPdsModule = m_pPdsModule;
+				if(pPdsModule != null) { pPdsModule->PdsModule_Destroy(); PdfDigSigSub.Module.delete(pPdsModule); }
+				m_pPdsModule = null;
 			}
 			else {
 				FinalizeNative();
