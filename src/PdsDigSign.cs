@@ -162,7 +162,6 @@ namespace PdsDotNetCtl {
 		{
 			PdfDigSigSub.PdsSigField* raw = (PdfDigSigSub.PdsSigField*)PdfDigSigSub.Module.@new(24u);
 			PdfDigSigSub.PdsSigField* native;
-			PdsRectF rect;
 			bool constructed = false;
 
 			try {
@@ -180,17 +179,15 @@ namespace PdsDotNetCtl {
 			}
 
 			m_pPdsSigField = native;
-			rect = new PdsRectF();
-			RectF = rect;
+			RectF = new PdsRectF();
 			// The native layout assumes 4-byte pointers: the name pointer at 0, the page at 4,
 			// then ax, ay, bx and by at 8, 12, 16 and 20, which fills the 24 bytes requested from
 			// @new. Writing the zeroed rectangle here makes the native copy match RectF from the
 			// start.
-			native = m_pPdsSigField;
-			*(float*)((byte*)native + 8) = rect.ax;
-			*(float*)((byte*)native + 12) = rect.ay;
-			*(float*)((byte*)native + 16) = rect.bx;
-			*(float*)((byte*)native + 20) = rect.by;
+			*(float*)((byte*)native + 8) = RectF.ax;
+			*(float*)((byte*)native + 12) = RectF.ay;
+			*(float*)((byte*)native + 16) = RectF.bx;
+			*(float*)((byte*)native + 20) = RectF.by;
 			return;
 		}
 
@@ -201,9 +198,8 @@ namespace PdsDotNetCtl {
 				PdfDigSigSub.Module.delete(native);
 			}
 			m_pPdsSigField = null;
-			IDisposable temp = RectF;
-			if (temp != null)
-				temp.Dispose();
+			if (RectF != null)
+				RectF.Dispose();
 			return;
 		}
 		void Dtor_PdsSigField_0() {
@@ -475,7 +471,6 @@ namespace PdsDotNetCtl {
 			// to PdsCertDefine*.
 			PdfDigSigSub.PdsEncryptionCert* raw = (PdfDigSigSub.PdsEncryptionCert*)PdfDigSigSub.Module.@new(24u);
 			PdfDigSigSub.PdsEncryptionCert* native;
-			PdsCertDefine cert;
 			bool constructed = false;
 
 			try {
@@ -493,9 +488,8 @@ namespace PdsDotNetCtl {
 			}
 
 			m_pPdsEncryptionCert = native;
-			cert = new PdsCertDefine();
-			Cert = cert;
-			cert.setPtrPdsCertDefine((PdfDigSigSub.PdsCertDefine*) m_pPdsEncryptionCert);
+			Cert = new PdsCertDefine();
+			Cert.setPtrPdsCertDefine((PdfDigSigSub.PdsCertDefine*) m_pPdsEncryptionCert);
 			return;
 		}
 
@@ -587,7 +581,6 @@ namespace PdsDotNetCtl {
 			// 56, and the timestamp URL, user and password pointers at 60, 64 and 68.
 			PdfDigSigSub.PdsSignInfo* raw = (PdfDigSigSub.PdsSignInfo*)PdfDigSigSub.Module.@new(72u);
 			PdfDigSigSub.PdsSignInfo* native;
-			PdsSigField field;
 			bool constructed = false;
 
 			try {
@@ -605,12 +598,11 @@ namespace PdsDotNetCtl {
 			}
 
 			m_pPdsSignInfo = native;
-			field = new PdsSigField();
-			Field = field;
+			Field = new PdsSigField();
 			// Field owns a separate allocation. The embedded field at offset 12 is only read to
 			// initialise it, and getPtrPdsSignInfo writes Field back before the block is handed
 			// out.
-			field.setPtrPdsSigField((PdfDigSigSub.PdsSigField*)((byte*)m_pPdsSignInfo + 12));
+			Field.setPtrPdsSigField((PdfDigSigSub.PdsSigField*)((byte*)m_pPdsSignInfo + 12));
 			return;
 		}
 
@@ -751,7 +743,6 @@ namespace PdsDotNetCtl {
 			// FilePath 24, Text 28.
 			PdfDigSigSub.PdsCertInfo* raw = (PdfDigSigSub.PdsCertInfo*)PdfDigSigSub.Module.@new(32u);
 			PdfDigSigSub.PdsCertInfo* native;
-			PdsCertDefine cert;
 			bool constructed = false;
 
 			try {
@@ -769,11 +760,10 @@ namespace PdsDotNetCtl {
 			}
 
 			m_pPdsCertInfo = native;
-			cert = new PdsCertDefine();
-			Cert = cert;
+			Cert = new PdsCertDefine();
 			// Cert owns its own allocation, initialised from the embedded certificate at offset 4.
 			// getPtrPdsCertInfo writes it back.
-			cert.setPtrPdsCertDefine((PdfDigSigSub.PdsCertDefine*)((byte*)m_pPdsCertInfo + 4));
+			Cert.setPtrPdsCertDefine((PdfDigSigSub.PdsCertDefine*)((byte*)m_pPdsCertInfo + 4));
 			return;
 		}
 

@@ -41,18 +41,15 @@ namespace PdsDotNetCtl {
 		/// owned and disposed by the caller.
 		/// </summary>
 		unsafe public PdsErrCode getSignNames(PdsNamesSet signNames) {
-			PdfDigSigSub.PdsNamesSet* signNamestemp = signNames.getPtrPdsNamesSet();
-			return ((PdsErrCode)m_pPdsModule->PdsModule_GetSignNames(signNamestemp));
+			return ((PdsErrCode)m_pPdsModule->PdsModule_GetSignNames(signNames.getPtrPdsNamesSet()));
 		}
 		
 		unsafe public PdsErrCode getCertNames(PdsNamesSet certNames) {
-			PdfDigSigSub.PdsNamesSet* certNamestemp = certNames.getPtrPdsNamesSet();
-			return ((PdsErrCode)m_pPdsModule->PdsModule_GetCertNames(certNamestemp));
+			return ((PdsErrCode)m_pPdsModule->PdsModule_GetCertNames(certNames.getPtrPdsNamesSet()));
 		}
 		
 		unsafe public PdsErrCode getOutputNames(PdsNamesSet outputNames) {
-			PdfDigSigSub.PdsNamesSet* outputNamestemp = outputNames.getPtrPdsNamesSet();
-			return ((PdsErrCode)m_pPdsModule->PdsModule_GetOutputNames(outputNamestemp));
+			return ((PdsErrCode)m_pPdsModule->PdsModule_GetOutputNames(outputNames.getPtrPdsNamesSet()));
 		}
 		
 		/// <summary>
@@ -65,8 +62,7 @@ namespace PdsDotNetCtl {
 		/// directly. genInfo must stay undisposed for the call.
 		/// </summary>
 		unsafe public PdsErrCode certGenerate(PdsCertGenInfo genInfo) {
-			PdfDigSigSub.PdsCertGenInfo* genInfotemp = genInfo.getPtrPdsCertGenInfo();
-			return ((PdsErrCode)m_pPdsModule->PdsModule_CertGenerate(genInfotemp));
+			return ((PdsErrCode)m_pPdsModule->PdsModule_CertGenerate(genInfo.getPtrPdsCertGenInfo()));
 		}
 		/// <summary>
 		/// Freeing then zeroing the field keeps a second Dispose from releasing the engine object
