@@ -104,7 +104,7 @@ namespace PdsDotNetCtl {
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] 
-									   bool n) {
+									   bool disposing) {
 			return;
 		}
 		public void Dispose() {
@@ -280,10 +280,10 @@ namespace PdsDotNetCtl {
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] 
-									   bool n) {
+									   bool disposing) {
 			// Both branches free the native block and dispose RectF. Clearing the pointer makes a
 			// second Dispose skip the native release.
-			if (n)
+			if (disposing)
 				Dtor_PdsSigField();
 			else
 				this.Dtor_PdsSigField();
@@ -406,11 +406,11 @@ namespace PdsDotNetCtl {
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] 
-									   bool n) {
+									   bool disposing) {
 			// Both branches free the native block. Clearing the pointer makes repeated Dispose
 			// calls no-ops.
 			PdfDigSigSub.PdsCertDefine* native;
-			if (n) {
+			if (disposing) {
 				native = m_pPdsCertDefine;
 				if (native != null) {
 					PdfDigSigSub.Module.PdsCertDefine_freemembers(native);
@@ -548,10 +548,10 @@ namespace PdsDotNetCtl {
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] 
-									   bool n) {
+									   bool disposing) {
 
 			PdfDigSigSub.PdsEncryptionCert* native;
-			if (n) {
+			if (disposing) {
 				native = m_pPdsEncryptionCert;
 				if (native != null) {
 					PdfDigSigSub.Module.PdsEncryptionCert_freemembers(native);
@@ -711,10 +711,10 @@ namespace PdsDotNetCtl {
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] 
-									   bool n) {
+									   bool disposing) {
 
 			PdfDigSigSub.PdsSignInfo* native;
-			if (n) {
+			if (disposing) {
 				native = m_pPdsSignInfo;
 				if (native != null) {
 					PdfDigSigSub.Module.PdsSignInfo_freemembers(native);
@@ -825,10 +825,10 @@ namespace PdsDotNetCtl {
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] 
-									   bool n) {
+									   bool disposing) {
 
 			PdfDigSigSub.PdsCertInfo* native;
-			if (n) {
+			if (disposing) {
 				native = m_pPdsCertInfo;
 				if (native != null) {
 					PdfDigSigSub.Module.PdsCertInfo_freemembers(native);
@@ -1011,10 +1011,10 @@ namespace PdsDotNetCtl {
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] 
-									   bool n) {
+									   bool disposing) {
 
 			PdfDigSigSub.PdsOutputInfo* native;
-			if (n) {
+			if (disposing) {
 				native = m_pPdsOutputInfo;
 				if (native != null) {
 					PdfDigSigSub.Module.PdsOutputInfo_freemembers(native);
@@ -1101,10 +1101,10 @@ namespace PdsDotNetCtl {
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] 
-									   bool n) {
+									   bool disposing) {
 
 			PdfDigSigSub.PdsNamesSet* native;
-			if (n) {
+			if (disposing) {
 				native = m_pPdsNamesSet;
 				if (native != null) {
 					PdfDigSigSub.Module.PdsNamesSet_free(native);
