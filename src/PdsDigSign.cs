@@ -29,12 +29,12 @@ namespace PdsDotNetCtl {
 			return;
 		}
 
-		void Dtor_PdsRectF() {
+		void DestroyNative() {
 			return;
 		}
 
 
-		void Dtor_PdsRectF_0() {
+		void FinalizeNative() {
 			return;
 		}
 
@@ -127,7 +127,7 @@ namespace PdsDotNetCtl {
 		public PdsSigField(PdsSigField newVal) {
 			// On a newly constructed object the pointer and RectF are still null, so this release
 			// does nothing.
-			Dtor_PdsSigField();
+			DestroyNative();
 
 			PdfDigSigSub.PdsSigField* raw = (PdfDigSigSub.PdsSigField*)PdfDigSigSub.Module.@new(24u);
 			PdfDigSigSub.PdsSigField* native;
@@ -191,7 +191,7 @@ namespace PdsDotNetCtl {
 			return;
 		}
 
-		void Dtor_PdsSigField() {
+		void DestroyNative() {
 			PdfDigSigSub.PdsSigField* native = m_pPdsSigField;
 			if (native != null) {
 				PdfDigSigSub.Module.PdsSigField_freemembers(native);
@@ -202,14 +202,14 @@ namespace PdsDotNetCtl {
 				RectF.Dispose();
 			return;
 		}
-		void Dtor_PdsSigField_0() {
-			Dtor_PdsSigField();
+		void FinalizeNative() {
+			DestroyNative();
 			return;
 		}
 
 		[SpecialName]
 		public PdsSigField op_Assign(PdsSigField newVal) {
-			Dtor_PdsSigField();
+			DestroyNative();
 
 			PdfDigSigSub.PdsSigField* raw = (PdfDigSigSub.PdsSigField*)PdfDigSigSub.Module.@new(24u);
 			PdfDigSigSub.PdsSigField* native;
@@ -284,9 +284,9 @@ namespace PdsDotNetCtl {
 			// Both branches free the native block and dispose RectF. Clearing the pointer makes a
 			// second Dispose skip the native release.
 			if (disposing)
-				Dtor_PdsSigField();
+				DestroyNative();
 			else
-				this.Dtor_PdsSigField();
+				this.DestroyNative();
 			return;
 		}
 		public void Dispose() {
@@ -354,7 +354,7 @@ namespace PdsDotNetCtl {
 			return;
 		}
 
-		void Dtor_PdsCertDefine() {
+		void DestroyNative() {
 			PdfDigSigSub.PdsCertDefine* native = m_pPdsCertDefine;
 			if (native != null) {
 				PdfDigSigSub.Module.PdsCertDefine_freemembers(native);
@@ -364,7 +364,7 @@ namespace PdsDotNetCtl {
 			return;
 		}
 
-		void Dtor_PdsCertDefine_0() {
+		void FinalizeNative() {
 			PdfDigSigSub.PdsCertDefine* native = m_pPdsCertDefine;
 			if (native != null) {
 				PdfDigSigSub.Module.PdsCertDefine_freemembers(native);
@@ -419,7 +419,7 @@ namespace PdsDotNetCtl {
 				m_pPdsCertDefine = null;
 			}
 			else
-				this.Dtor_PdsCertDefine_0();
+				this.FinalizeNative();
 			return;
 		}
 		public void Dispose() {
@@ -493,7 +493,7 @@ namespace PdsDotNetCtl {
 			return;
 		}
 
-		void Dtor_PdsEncryptionCert() {
+		void DestroyNative() {
 			PdfDigSigSub.PdsEncryptionCert* native = m_pPdsEncryptionCert;
 			if (native != null) {
 				PdfDigSigSub.Module.PdsEncryptionCert_freemembers(native);
@@ -502,7 +502,7 @@ namespace PdsDotNetCtl {
 			m_pPdsEncryptionCert = null;
 			return;
 		}
-		void Dtor_PdsEncryptionCert_0() {
+		void FinalizeNative() {
 			PdfDigSigSub.PdsEncryptionCert* native = m_pPdsEncryptionCert;
 			if (native != null) {
 				PdfDigSigSub.Module.PdsEncryptionCert_freemembers(native);
@@ -561,7 +561,7 @@ namespace PdsDotNetCtl {
 				Cert.Dispose();
 			}
 			else
-				this.Dtor_PdsEncryptionCert_0();
+				this.FinalizeNative();
 			return;
 		}
 		public void Dispose() {
@@ -606,7 +606,7 @@ namespace PdsDotNetCtl {
 			return;
 		}
 
-		void Dtor_PdsSignInfo() {
+		void DestroyNative() {
 			PdfDigSigSub.PdsSignInfo* native = m_pPdsSignInfo;
 			if (native != null) {
 				PdfDigSigSub.Module.PdsSignInfo_freemembers(native);
@@ -615,7 +615,7 @@ namespace PdsDotNetCtl {
 			m_pPdsSignInfo = null;
 			return;
 		}
-		void Dtor_PdsSignInfo_0() {
+		void FinalizeNative() {
 			PdfDigSigSub.PdsSignInfo* native = m_pPdsSignInfo;
 			if (native != null) {
 				PdfDigSigSub.Module.PdsSignInfo_freemembers(native);
@@ -724,7 +724,7 @@ namespace PdsDotNetCtl {
 				Field.Dispose();
 			}
 			else
-				this.Dtor_PdsSignInfo_0();
+				this.FinalizeNative();
 			return;
 		}
 		public void Dispose() {
@@ -767,7 +767,7 @@ namespace PdsDotNetCtl {
 			return;
 		}
 
-		void Dtor_PdsCertInfo() {
+		void DestroyNative() {
 			PdfDigSigSub.PdsCertInfo* native = m_pPdsCertInfo;
 			if (native != null) {
 				PdfDigSigSub.Module.PdsCertInfo_freemembers(native);
@@ -776,7 +776,7 @@ namespace PdsDotNetCtl {
 			m_pPdsCertInfo = null;
 			return;
 		}
-		void Dtor_PdsCertInfo_0() {
+		void FinalizeNative() {
 			PdfDigSigSub.PdsCertInfo* native = m_pPdsCertInfo;
 			if (native != null) {
 				PdfDigSigSub.Module.PdsCertInfo_freemembers(native);
@@ -838,7 +838,7 @@ namespace PdsDotNetCtl {
 				Cert.Dispose();
 			}
 			else
-				this.Dtor_PdsCertInfo_0();
+				this.FinalizeNative();
 			return;
 		}
 		public void Dispose() {
@@ -875,7 +875,7 @@ namespace PdsDotNetCtl {
 			return;
 		}
 
-		void Dtor_PdsOutputInfo() {
+		void DestroyNative() {
 			PdfDigSigSub.PdsOutputInfo* native = m_pPdsOutputInfo;
 			if (native != null) {
 				PdfDigSigSub.Module.PdsOutputInfo_freemembers(native);
@@ -884,7 +884,7 @@ namespace PdsDotNetCtl {
 			m_pPdsOutputInfo = null;
 			return;
 		}
-		void Dtor_PdsOutputInfo_0() {
+		void FinalizeNative() {
 			PdfDigSigSub.PdsOutputInfo* native = m_pPdsOutputInfo;
 			if (native != null) {
 				PdfDigSigSub.Module.PdsOutputInfo_freemembers(native);
@@ -1023,7 +1023,7 @@ namespace PdsDotNetCtl {
 				m_pPdsOutputInfo = null;
 			}
 			else
-				this.Dtor_PdsOutputInfo_0();
+				this.FinalizeNative();
 			return;
 		}
 		public void Dispose() {
@@ -1062,7 +1062,7 @@ namespace PdsDotNetCtl {
 			return;
 		}
 
-		void Dtor_PdsNamesSet() {
+		void DestroyNative() {
 			PdfDigSigSub.PdsNamesSet* native = m_pPdsNamesSet;
 			if (native != null) {
 				PdfDigSigSub.Module.PdsNamesSet_free(native);
@@ -1071,7 +1071,7 @@ namespace PdsDotNetCtl {
 			m_pPdsNamesSet = null;
 			return;
 		}
-		void Dtor_PdsNamesSet_0() {
+		void FinalizeNative() {
 			PdfDigSigSub.PdsNamesSet* native = m_pPdsNamesSet;
 			if (native != null) {
 				PdfDigSigSub.Module.PdsNamesSet_free(native);
@@ -1113,7 +1113,7 @@ namespace PdsDotNetCtl {
 				m_pPdsNamesSet = null;
 			}
 			else
-				this.Dtor_PdsNamesSet_0();
+				this.FinalizeNative();
 			return;
 		}
 		public void Dispose() {
